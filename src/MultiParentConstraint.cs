@@ -1,0 +1,52 @@
+using UnityEngine;
+
+// Move this object to match position of other objects.
+public class MultiParentConstraint : MultiConstraintBase
+{			
+	/// <summary>
+	/// Position is the weighted sum of the drivers, which relies on weights that sum to 1.
+	/// </summary>
+	void GetTargetPosition(out Vector3 targetPosition, out Quaternion targetRotation)
+	{
+		targetPosition = Vector3.zero;
+		float weight = drivers[0].weight;
+		targetRotation = drivers[0].influenceObject.rotation;
+		
+		for(int i=0; i<drivers.Length; i++)
+		{
+			targetPosition += drivers[i].influenceObject.position*drivers[i].weight;
+			// Weight starts at driver 0's weight and gains each driver's weight in turn, driver 0
+			// included, so later blend fractions are computed against this running total.
+			weight += drivers[i].weight;
+			
+			if(i>0 && weight > 0)
+			{
+				// Each rotation after the first is slerped in by its share of the running total.
+				targetRotation = Quaternion.Slerp(targetRotation, drivers[i].influenceObject.rotation, drivers[i].weight*(1f/weight));
+			}
+		}
+	}
+	
+	protected override void ApplyRigid()
+	{
+		Vector3 targetPosition;
+		Quaternion targetRotation;
+		GetTargetPosition(out targetPosition, out targetRotation);
+		
+		transform.position = targetPosition;
+		transform.rotation = targetRotation;
+	}
+	
+	protected override void ApplySmooth(float timestep)
+	{
+		Vector3 targetPosition;
+		Quaternion targetRotation;
+		GetTargetPosition(out targetPosition, out targetRotation);
+		
+		// The same factor is applied to both position and rotation, so the two converge together.
+		float stepsize = timestep*rigidity;
+		
+		transform.position = Vector3.Lerp(transform.position, targetPosition, stepsize);
+		transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, stepsize);
+	}
+}
