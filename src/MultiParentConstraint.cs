@@ -9,14 +9,14 @@ public class MultiParentConstraint : MultiConstraintBase
 	void GetTargetPosition(out Vector3 targetPosition, out Quaternion targetRotation)
 	{
 		targetPosition = Vector3.zero;
-		float weight = drivers[0].weight;
+		float weight = 0;
 		targetRotation = drivers[0].influenceObject.rotation;
 		
 		for(int i=0; i<drivers.Length; i++)
 		{
 			targetPosition += drivers[i].influenceObject.position*drivers[i].weight;
-			// Weight starts at driver 0's weight and gains each driver's weight in turn, driver 0
-			// included, so later blend fractions are computed against this running total.
+			// The running total of the weights so far, driver 0 included, so that rotation blends
+			// like position.
 			weight += drivers[i].weight;
 			
 			if(i>0 && weight > 0)
