@@ -166,7 +166,7 @@ public static class Player
 	}
 	
 	// The toolkit's example: 8 measures of 2 s, a schedule, a sequence, a constraint and a look-at.
-	public static AudioSource Toolkit()
+	static AudioSource Toolkit()
 	{
 		RealTime.beatsPerMinute = 120;
 		RealTime.beatsPerMeasure = 4;
