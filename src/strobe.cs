@@ -6,8 +6,9 @@ public class strobe : MonoBehaviour
 	
 	void FixedUpdate () 
 	{		
-		// White only when the scaled time is an exact multiple of speed, otherwise black.
-		float newTime = Time.time * 100;
+		// White only when the scaled time, rounded to whole hundredths of a second, is a multiple
+		// of speed, otherwise black.
+		float newTime = Mathf.Round(Time.time * 100);
 		if(newTime % speed == 0)
 		{
 			camera.backgroundColor = Color.white;

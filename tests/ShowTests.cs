@@ -127,5 +127,17 @@ public class ShowTests
 		Until(9.7f);
 		Assert.Equal(1, cam.transform.rotation.w);
 		Assert.NotEqual(0, cam.GetComponent<VortexEffect>().angle);
+		
+		// strobe, at speed 10: white on every fifth fixed step of 0.02 s, black on the others.
+		Camera strobeCam = new GameObject("strobe").AddComponent<Camera>();
+		strobeCam.gameObject.AddComponent<strobe>();
+		int whites = 0;
+		
+		for(int i = 0; i < 50; i++)
+		{
+			EngineHost.Step(0.02f);
+			whites += strobeCam.backgroundColor.r == 1 ? 1 : 0;
+		}
+		Assert.Equal(10, whites);
 	}
 }
