@@ -7,13 +7,15 @@ public class Sequence : MonoBehaviour
 {
 	[SerializeField] List<AnimatedObject> shot; // Content of this sequence
 	
-	void OnLevelWasLoaded()
-	{
-		SequenceOverseer.Clear();	// Ensures the state is cleared upon level load
-	}
-	
 	void OnEnable()
 	{
+		// No driving Sequence, or one gone with the last level: that level's state is cleared
+		// before this one registers (OnLevelWasLoaded comes after the new level's OnEnable).
+		if(SequenceOverseer.slave == null)
+		{
+			SequenceOverseer.Clear();
+		}
+		
 		// The first enabled Sequence becomes the one that drives updates; a disabled one is
 		// replaced.
 		if(SequenceOverseer.slave == null || SequenceOverseer.slave.enabled == false)
