@@ -63,9 +63,9 @@ public class AnimatedObject
 			animations.Add(newAnimation);
 		}
 	}
-	public void AddAnimation(AnimationClip animation, float start = 0, float speed = 1)
+	public void AddAnimation(AnimationClip animation, float start = 0, float duration = 1)
 	{
-		AddAnimation(new TimedAnimation(animation, start, speed));
+		AddAnimation(new TimedAnimation(animation, start, duration));
 	}
 
 	public void AddAnimations(TimedAnimation[] inAnimations)
